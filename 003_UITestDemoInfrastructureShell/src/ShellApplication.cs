@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using UITestDemo.Infrastructure.Library;
 using Microsoft.Practices.CompositeUI;
 using Microsoft.Practices.CompositeUI.WinForms;
+using Microsoft.Practices.CompositeUI.UIElements;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using System.Configuration;
 
@@ -27,6 +28,17 @@ namespace UITestDemo.Infrastructure.Shell
 				}
 
 			RunInDebugMode();
+		}
+
+		/// <summary>
+		/// Shows the layout in the shell and registers its toolbar as the site MainToolbar.
+		/// </summary>
+		protected override void AfterShellCreated()
+		{
+			base.AfterShellCreated();
+			ShellLayoutView layout = RootWorkItem.SmartParts.AddNew<ShellLayoutView>();
+			RootWorkItem.UIExtensionSites.Add("MainToolbar", new UIExtensionSite(layout.MainToolbar));
+			RootWorkItem.Workspaces["LayoutWorkspace"].Show(layout);
 		}
 
 		static void RunInDebugMode()
