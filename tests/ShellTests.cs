@@ -27,5 +27,32 @@ namespace UITestDemo.Tests
 				Assert.Equal("No contact is selected.", TestShell.Answer("OK", () => shell.ClickToolbar("btnDeleteContact")));
 			}
 		}
+
+		[Fact]
+		public void AddContactSavesItListsItAndCancelHidesTheView()
+		{
+			using (TestShell shell = new TestShell("Ada Lovelace"))
+			{
+				Control view = shell.AddContact("Grace", "Hopper");
+				Assert.Equal(new[] { "Ada Lovelace", "Grace Hopper" }, shell.Folder.Contacts());
+				Assert.Equal(new[] { "Ada Lovelace", "Grace Hopper" }, shell.TreeContacts());
+				shell.ClickToolbar("btnAddContact");
+				Assert.Same(view, shell.Workspace("RightWorkspace").Controls[0]);
+				Assert.Equal("", view.Controls["txtFirstName"].Text);
+				((Button)view.Controls["btnCancel"]).PerformClick();
+				Assert.False(view.Visible);
+			}
+		}
+
+		[Fact]
+		public void AddingAnExistingContactIsRefused()
+		{
+			using (TestShell shell = new TestShell("Ada Lovelace"))
+			{
+				Assert.Equal("Cannot add contact", TestShell.Answer("OK", () => shell.AddContact("Ada", "Lovelace")));
+				Assert.Equal(new[] { "Ada Lovelace" }, shell.Folder.Contacts());
+				Assert.Equal(new[] { "Ada Lovelace" }, shell.TreeContacts());
+			}
+		}
 	}
 }

@@ -127,6 +127,19 @@ namespace UITestDemo.Tests
 		}
 
 		/// <summary>
+		/// Clicks Add Contact, fills the view in RightWorkspace and clicks its Save.
+		/// </summary>
+		public Control AddContact(string firstName, string lastName)
+		{
+			ClickToolbar("btnAddContact");
+			Control view = Workspace("RightWorkspace").Controls[0];
+			view.Controls["txtFirstName"].Text = firstName;
+			view.Controls["txtLastName"].Text = lastName;
+			((Button)view.Controls["btnSave"]).PerformClick();
+			return view;
+		}
+
+		/// <summary>
 		/// Runs the action, answers the message box it opens with the button and returns its text.
 		/// </summary>
 		public static string Answer(string button, Action action)
