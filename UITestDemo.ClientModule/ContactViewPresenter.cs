@@ -58,9 +58,7 @@ namespace UITestDemo.ClientModule
                 {
                     list.Add(new TreeNode(name));
                 }
-                TreeNode[] nodes = new TreeNode[list.Count];
-                list.CopyTo(nodes, 0);
-                return nodes;
+                return list.ToArray();
             }
         }
         public void AfterSelect(string name)
